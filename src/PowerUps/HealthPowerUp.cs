@@ -1,0 +1,25 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using System;
+using MetalRain.PowerUps;
+
+
+namespace MetalRain.PowerUps
+{
+    /// <summary>
+    /// Implements a single type a powerup in the game
+    /// </summary>
+    public class HealthPowerUp : PowerUp
+    {
+      
+        public HealthPowerUp(Vector2 location)
+            : base(location, Color.Cyan)
+        {
+        }
+
+        public override PowerUpTypes Type
+        {
+            get { return (PowerUpTypes.Health); }
+        }
+    }
+}
