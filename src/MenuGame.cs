@@ -24,8 +24,8 @@ namespace MetalRain
             _graphics = new GraphicsDeviceManager(this);
             // The back buffer takes the Globals screen size so that screen coordinates match the
             // game's layout.
-            _graphics.PreferredBackBufferHeight = Globals.SCREEN_HEIGHT;
-            _graphics.PreferredBackBufferWidth = Globals.SCREEN_WIDTH;
+            _graphics.PreferredBackBufferHeight = (int)Globals.SCREEN_HEIGHT;
+            _graphics.PreferredBackBufferWidth = (int)Globals.SCREEN_WIDTH;
 
             Content.RootDirectory = "Content";
 

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using MetalRain.Projectiles;
-using MetalRain.Damage;
 using Microsoft.Xna.Framework.Content;
 using MetalRain.Levels;
 using MetalRain.Resources;

@@ -340,10 +340,10 @@ namespace MetalRain
                     if (_laserState != 0)
                         FireLaser();
                 _captureBallDelay--;
-                // Capture balls need all three clones and a 50-frame cooldown, since the delay
+                // Capture balls need a free clone slot and a 50-frame cooldown, since the delay
                 // counts down every frame.
                 if ((state.Buttons.X == ButtonState.Pressed || Keyboard.GetState(PlayerIndex.One).IsKeyDown(Keys.W)) 
-                    && (_numCaptureBalls > 0 && _captureBallDelay <= 0) && _c3 != null)
+                    && (_numCaptureBalls > 0 && _captureBallDelay <= 0) && _c3 == null)
                 {
                     _captureBallDelay = 50;
                     FireCaptureBall();
@@ -564,7 +564,7 @@ namespace MetalRain
                     Laser fire2 = new Laser(MetalRainGame.Global.SmallLaserBeam, _center, _laserState);
                     fire2.OverlayColor = Color.AliceBlue;
                     fire2.FireLaser(FrontDirection);
-                    fire2.Center = CenterFireLocation;
+                    fire2.Center = CenterFireLocationForLaserState2;
                     fire2.Scale = 10f;
                     _projectiles.Add(fire2);
                     _laserState = 0;

@@ -106,7 +106,7 @@ namespace MetalRain.Collision
                     }
                     else
                     {
-                        data[x + y * boundingBox.Width] = Color.TransparentBlack;
+                        data[x + y * boundingBox.Width] = Color.Transparent;
                     }
                 }
             }

@@ -5,10 +5,9 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 using MetalRain.Enemies;
 using MetalRain.Paths;
-using MetalRain.Weapons;
 
 namespace MetalRain.Enemies
 {

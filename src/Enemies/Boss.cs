@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using MetalRain.Paths;
 using MetalRain.Projectiles;
-using MetalRain.Misc;
 using MetalRain.Resources;
 using MetalRain.Explosions;
 
@@ -212,9 +211,11 @@ namespace MetalRain.Enemies
 
             }
 
-            Explode();
-
             base.Update();
+
+            // The big explosion marks the death, once the update above has applied the damage.
+            if (!IsAlive)
+                Explode();
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 using MetalRain.Collision;
 using MetalRain.Resources;
 using MetalRain.Paths;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -2,7 +2,7 @@ using MetalRain.Projectiles;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

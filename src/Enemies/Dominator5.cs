@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using MetalRain.Projectiles;
 using MetalRain.Paths;
-using Global = MetalRain.MetalRainGame.Global;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -5,7 +5,7 @@ using MetalRain.Paths;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 using MetalRain;
 using MetalRain.Paths;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -1,9 +1,7 @@
-using MetalRain.Graphical;
 using MetalRain.Helpers;
 using MetalRain.Paths;
-using MetalRain.Physical;
 using MetalRain.Projectiles;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;

@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Content;
 
 using MetalRain;
 using MetalRain.Paths;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -1,5 +1,5 @@
 using Microsoft.Xna.Framework;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Enemies
 {

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Explosions
 {

@@ -121,6 +121,7 @@ namespace MetalRain.Levels
             _asteroids.Clear();
 
             _boss = new MetalRain.Enemies.Boss(MetalRain.MetalRainGame.Global.BossStartPos);
+            _bossWave = null;
             Initialize();
         }
         /* ****

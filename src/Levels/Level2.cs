@@ -70,6 +70,7 @@ namespace MetalRain.Levels
             _asteroids.Clear();
             _boss = new Boss2(target, MetalRainGame.Global.BossStartPos);
 
+            _bossWave = null;
             Initialize();
         }
 

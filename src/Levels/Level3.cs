@@ -9,7 +9,7 @@ using Microsoft.Xna.Framework.Media;
 using MetalRain.Enemies;
 using MetalRain.Waves;
 using MetalRain.Projectiles;
-using Global = MetalRain.MetalRainGame.Global;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Levels
 {
@@ -79,6 +79,7 @@ namespace MetalRain.Levels
              _bosses.Clear();
              _asteroids.Clear();
              _boss = new Boss3(target, Global.BossStartPos);
+             _bossWave = null;
              Initialize();
  	    }
         /// <summary>

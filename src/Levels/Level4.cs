@@ -83,6 +83,7 @@ namespace MetalRain.Levels
 
             // Boss4 takes the player, so a reset builds it with the given target.
             _boss = new Boss4(target, MetalRain.MetalRainGame.Global.BossStartPos);
+            _bossWave = null;
             Initialize();
         }
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using MetalRain.Enemies;
 using MetalRain.Projectiles;
 using MetalRain.Waves;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Levels {
 
@@ -60,6 +60,7 @@ namespace MetalRain.Levels {
             // The new boss must exist before Initialize, which inserts _boss into _bosses.
             _boss = new Boss5(target, Global.BossStartPos);
 
+            _bossWave = null;
             Initialize();
         }
 

@@ -1,4 +1,3 @@
-using MetalRain.Objects;
 using Microsoft.Xna.Framework;
 
 namespace MetalRain.Paths

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
-using MetalRain.Physical;
-using MetalRainGame;
+using static MetalRain.MetalRainGame;
 
 namespace MetalRain.Paths
 {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework;
 using MetalRain.Projectiles;
 using MetalRain.Paths;
-using MetalRain.Infrastructure;
 using MetalRain.Helpers;
 
 

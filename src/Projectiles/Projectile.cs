@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using MetalRain.Collision;
 using MetalRain.Paths;
-using MetalRain.Infrastructure;
 using MetalRain.Helpers;
 
 namespace MetalRain.Projectiles

@@ -17,7 +17,7 @@ namespace MetalRain.Resources
         public HighScores()
         {
             _scores = new List<HighScore>(5);
-            _filePath = "Content\\Resources\\Text\\HighScore.xml";
+            _filePath = System.IO.Path.Combine(AppContext.BaseDirectory, "Content", "Resources", "Text", "HighScore.xml");
             // Loads at construction, so a missing or malformed file makes XmlDocument.Load throw
             // out of the constructor.
             LoadScores(_filePath);

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using MetalRain.MenuSystem.ScreenManager;
 
 namespace MetalRain.MenuSystem.Screens
@@ -65,9 +64,9 @@ namespace MetalRain.MenuSystem.Screens
             Rectangle fullscreen = new Rectangle(0, 0, viewport.Width, viewport.Height);
             byte fade = TransitionAlpha;
 
-            // SpriteBlendMode.None draws the opaque background without blending against what is
+            // BlendState.Opaque draws the opaque background without blending against what is
             // already on screen.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
 
             // Tinting all channels with the transition alpha fades the background from black to
             // full brightness.

@@ -59,7 +59,7 @@ namespace MetalRain.MenuSystem.Screens
             // from black rather than becoming transparent.
             byte fade = TransitionAlpha;
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             spriteBatch.Draw(_background, fullscreen, new Color(fade, fade, fade));
             // Drawn at native size at the top-left, while the background is stretched to the
             // viewport.

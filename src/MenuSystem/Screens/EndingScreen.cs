@@ -82,7 +82,7 @@ namespace MetalRain.MenuSystem.Screens
             base.Draw(gameTime);
             // With blending off, alpha is ignored, so the fade is applied as a grey tint on the
             // colour channels instead.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(_screen, fullScreen, new Color(fade, fade, fade));
             spriteBatch.End();
         }
@@ -96,12 +96,15 @@ namespace MetalRain.MenuSystem.Screens
             if (_endingNumber == MAX_ENDING)
             {                
                 // Every other screen is closed so that leaving the credits doesn't return to the
-                // finished game. This screen then exits itself through OnCancel.
+                // finished game but to the main menu beneath them. This screen then exits itself
+                // through OnCancel.
                 foreach (GameScreen screen in ScreenManager.GetScreens())
                 {
                     if (screen != this)
                         screen.ExitScreen();
                 }                
+                ScreenManager.AddScreen(new BackgroundScreen(), ControllingPlayer);
+                ScreenManager.AddScreen(new MainMenuScreen(), ControllingPlayer);
                 ScreenManager.AddScreen(new CreditsScreen(), ControllingPlayer);
                 OnCancel(playerIndex);
             }

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using MetalRain.MenuSystem.ScreenManager;
 
 namespace MetalRain.MenuSystem.Screens
@@ -81,8 +80,8 @@ namespace MetalRain.MenuSystem.Screens
 
                 if (_playableGame.LevelComplete)
                 {
-                    // The final level completes without adding a transition; on a top-10 score the
-                    // name entry and the ending screen are shown together.
+                    // The final level completes without adding a transition; the ending screen
+                    // follows, and a top-10 score first gets the name entry.
                     if (_playableGame.CurrentLevel == _playableGame.MaxLevels)   //if this is the last level
                     {
                         _highScoreScore = _playableGame.Score;
@@ -91,8 +90,8 @@ namespace MetalRain.MenuSystem.Screens
                         if (_highScorePlace <= 10)   //only allow the call over live if a high score is beat
                         {
                             Guide.BeginShowKeyboardInput(PlayerIndex.One, "New High Score", string.Format("Your score of {0:#,##0} puts you as number {1} on the High Score List", _highScoreScore, _highScorePlace), "Anonymous", new AsyncCallback(GetText), "GetHighScore");
-                            ScreenManager.AddScreen(new EndingScreen(1), ControllingPlayer);
                         }
+                        ScreenManager.AddScreen(new EndingScreen(1), ControllingPlayer);
                     }
                     else
                     {

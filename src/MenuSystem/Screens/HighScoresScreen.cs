@@ -50,7 +50,7 @@ namespace MetalRain.MenuSystem.Screens
             // The background fades with the screen's transition alpha.
             byte fade = TransitionAlpha;
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
 
             spriteBatch.Draw(_background, fullscreen, new Color(fade, fade, fade));
 

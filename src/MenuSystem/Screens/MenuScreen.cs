@@ -125,7 +125,7 @@ namespace MetalRain.MenuSystem.Screens
 
             Vector2 titlePosition = new Vector2(426, 80);
             Vector2 titleOrigin = font.MeasureString(menuTitle) / 2;
-            Color titleColor = new Color(225, 225, 225, TransitionAlpha);
+            Color titleColor = new Color(225, 225, 225, (int)TransitionAlpha);
             titlePosition.Y -= transitionOffset * 100;
 
             spriteBatch.End();

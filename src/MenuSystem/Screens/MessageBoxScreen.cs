@@ -146,7 +146,7 @@ namespace MetalRain.MenuSystem.Screens
                                               (int)textSize.Y + 32);
 
             // Fade the popup alpha during transitions
-            Color color = new Color(255, 255, 255, TransitionAlpha);
+            Color color = new Color(255, 255, 255, (int)TransitionAlpha);
 
             // Draw gradient
             spriteBatch.Begin();

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using MetalRain.MenuSystem.Controls;
 
 namespace MetalRain.MenuSystem.Screens
 {
@@ -43,7 +42,7 @@ namespace MetalRain.MenuSystem.Screens
             var fade = TransitionAlpha;
 
             // Opaque drawing ignores alpha, so the fade works by tinting the picture toward black.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(_screen, rect, new Color(fade, fade, fade));
             spriteBatch.End();
         }

@@ -176,6 +176,9 @@ namespace MetalRain.MenuSystem.Screens
                     current.ExitScreen();
                 }
             }
+            // During play there is no main menu left to keep, so one is put back.
+            ScreenManager.AddScreen(new BackgroundScreen(), null);
+            ScreenManager.AddScreen(new MainMenuScreen(), null);
             // End this screen
             ExitScreen();
         }

@@ -41,7 +41,7 @@ namespace MetalRain.MenuSystem.Screens
             byte alpha = TransitionAlpha;
             // With blending off, the alpha only scales the RGB channels. The picture fades through
             // black rather than becoming see-through.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(_screen, screenRectangle,
                                 new Color(alpha, alpha, alpha));
             spriteBatch.End();
