@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 
@@ -32,32 +33,39 @@ namespace MetalRain.MenuSystem.ScreenManager
             }
         }
 
-        bool IsNewKeyPress(Keys key, PlayerIndex? controllingPlayer, out PlayerIndex playerIndex)
+        /// <summary>
+        /// True when isNew holds for the given player's index, or for any player's when none is
+        /// given.
+        /// </summary>
+        static bool IsNewPress(PlayerIndex? controllingPlayer, out PlayerIndex playerIndex, Func<int, bool> isNew)
         {
             if (controllingPlayer.HasValue)
             {
                 playerIndex = controllingPlayer.Value;
-                int i = (int)playerIndex;
-                return CurrentKeyboardStates[i].IsKeyDown(key) && LastKeyboardStates[i].IsKeyUp(key);
+                return isNew((int)playerIndex);
             }
-            return IsNewKeyPress(key, PlayerIndex.One, out playerIndex) ||
-                   IsNewKeyPress(key, PlayerIndex.Two, out playerIndex) ||
-                   IsNewKeyPress(key, PlayerIndex.Three, out playerIndex) ||
-                   IsNewKeyPress(key, PlayerIndex.Four, out playerIndex);
+            for (int i = 0; i < MaxInputs; i++)
+            {
+                if (isNew(i))
+                {
+                    playerIndex = (PlayerIndex)i;
+                    return true;
+                }
+            }
+            playerIndex = PlayerIndex.One;
+            return false;
+        }
+
+        bool IsNewKeyPress(Keys key, PlayerIndex? controllingPlayer, out PlayerIndex playerIndex)
+        {
+            return IsNewPress(controllingPlayer, out playerIndex,
+                              i => CurrentKeyboardStates[i].IsKeyDown(key) && LastKeyboardStates[i].IsKeyUp(key));
         }
 
         bool IsNewButtonPress(Buttons button, PlayerIndex? controllingPlayer, out PlayerIndex playerIndex)
         {
-            if (controllingPlayer.HasValue)
-            {
-                playerIndex = controllingPlayer.Value;
-                int i = (int)playerIndex;
-                return CurrentGamePadStates[i].IsButtonDown(button) && LastGamePadStates[i].IsButtonUp(button);
-            }
-            return IsNewButtonPress(button, PlayerIndex.One, out playerIndex) ||
-                   IsNewButtonPress(button, PlayerIndex.Two, out playerIndex) ||
-                   IsNewButtonPress(button, PlayerIndex.Three, out playerIndex) ||
-                   IsNewButtonPress(button, PlayerIndex.Four, out playerIndex);
+            return IsNewPress(controllingPlayer, out playerIndex,
+                              i => CurrentGamePadStates[i].IsButtonDown(button) && LastGamePadStates[i].IsButtonUp(button));
         }
 
         public bool IsMenuSelect(PlayerIndex? controllingPlayer, out PlayerIndex playerIndex)
