@@ -82,6 +82,34 @@ namespace MetalRain.Tests
             });
         }
 
+        [Fact]
+        public void NoOnTheGameOverPromptEndsOnTheMainMenuWhateverTheScore()
+        {
+            _game.Run(() =>
+            {
+                try
+                {
+                    for (int i = 0; i < 10; i++)
+                        Globals.HighScoreList.Add(new HighScore("Ace", 1000000, 0));
+                    var gameplay = new GameplayScreen();
+                    _game.Reset(gameplay);
+                    GameFixture.Set(GameFixture.Get<MetalRainGame>(gameplay, "_playableGame"), "_gameOver", true);
+                    gameplay.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(0.02)), false, false);
+                    Assert.IsType<MessageBoxScreen>(_game.Top);
+
+                    _game.Top.HandleInput(GameFixture.Press(Keys.Escape));
+                    _game.Step();
+                    _game.Step();
+                    Assert.Equal(new[] { typeof(BackgroundScreen), typeof(MainMenuScreen) }, ScreenTypes());
+                    Assert.DoesNotContain(Globals.HighScoreList.Scores, s => s.Name == "Anonymous");
+                }
+                finally
+                {
+                    Globals.HighScoreList._scores.Clear();
+                }
+            });
+        }
+
         void FinishTheLastLevel()
         {
             var gameplay = new GameplayScreen();

@@ -157,8 +157,8 @@ namespace MetalRain.MenuSystem.Screens
             _playableGame.RestartLevel();
         }
         /// <summary>
-        /// Declining only leaves for the main menu when the score ranks in the top 10; otherwise
-        /// the message box is all that happens.
+        /// Declining leaves for the main menu whatever the score; a top-10 score first gets the
+        /// name entry.
         /// </summary>
         void RestartMessageBoxCancelled(object sender, PlayerIndexEventArgs e)
         {
@@ -169,13 +169,13 @@ namespace MetalRain.MenuSystem.Screens
                 // Keyboard input runs asynchronously; GetText stores the score when the player
                 // finishes typing, using the fields set just above.
                 Guide.BeginShowKeyboardInput(e.PlayerIndex, "New High Score", string.Format("Your score of {0:#,##0} puts you as number {1} on the High Score List", _highScoreScore, _highScorePlace), "Anonymous", new AsyncCallback(GetText), "GetHighScore");
-                ((MessageBoxScreen)sender).ExitScreen();
-                ScreenManager.AddScreen(new BackgroundScreen(), e.PlayerIndex);
-                ScreenManager.AddScreen(new MainMenuScreen(), e.PlayerIndex);
-                // The background and menu screens are added before this screen exits, so the stack
-                // is never left empty.
-                ExitScreen();
             }
+            ((MessageBoxScreen)sender).ExitScreen();
+            ScreenManager.AddScreen(new BackgroundScreen(), e.PlayerIndex);
+            ScreenManager.AddScreen(new MainMenuScreen(), e.PlayerIndex);
+            // The background and menu screens are added before this screen exits, so the stack
+            // is never left empty.
+            ExitScreen();
         }
 
 
