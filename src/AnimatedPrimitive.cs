@@ -30,7 +30,9 @@ namespace MetalRain
 
         protected override Rectangle? SourceRectangle
         {
-            get { return new Rectangle(_frameWidth * _horizontalFrameNumber, _frameHeight * _verticalFrameNumber, _frameWidth, _frameHeight); }
+            // Without looping the index stops at the frame count, one past the last frame, which
+            // still shows the last frame.
+            get { return new Rectangle(_frameWidth * Math.Min(_horizontalFrameNumber, NumberOfHorizontalFrames - 1), _frameHeight * _verticalFrameNumber, _frameWidth, _frameHeight); }
         }
 
         public AnimatedPrimitive(int frameWidth, int frameHeight, Texture2D texture) : base(texture) { Initialize(frameWidth, frameHeight); }
@@ -73,8 +75,7 @@ namespace MetalRain
 
         internal void Animate(Boolean loop)
         {
-            // Without looping the index stops at the frame count, one past the last frame, and the
-            // source rectangle then lies past the texture edge.
+            // Without looping the index stops at the frame count, one past the last frame.
             if (_animationPergression >= _animationDelay && _horizontalFrameNumber < NumberOfHorizontalFrames)
             {
                 _horizontalFrameNumber++;

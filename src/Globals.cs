@@ -326,9 +326,7 @@ namespace MetalRain
 	        BossFireBullet = _content.Load<SoundEffect>(BOSS_FIRE_BULLET_SOUND);
 
 			WingerTexture = _content.Load<Texture2D>(WINGER_TEXTURE); //Retrieves the Winger Texture from its path
-			// This loads the Winger texture path, not WINGER_HITBOX, so the hitbox field gets the
-			// same image as the sprite.
-			WingerHitbox = _content.Load<Texture2D>(WINGER_TEXTURE);
+			WingerHitbox = _content.Load<Texture2D>(WINGER_HITBOX);
             BlasterTexture = _content.Load<Texture2D>(BLASTER_TEXTURE);
             Blaster2Texture = _content.Load<Texture2D>(BLASTER2_TEXTURE);
             Blaster3Texture = _content.Load<Texture2D>(BLASTER3_TEXTURE);
@@ -385,18 +383,19 @@ namespace MetalRain
 					Color newPixel = new Color(Color.Blue, pixel.A);
 					playerColorData[x + y * PlayerBulletTexture.Width] = newPixel;
 				}
-			// Created here, not through the content manager, so _content.Unload does not release
-			// this texture.
+			// Created here, not through the content manager, so UnloadContent disposes this
+			// texture itself.
 			PlayerBulletTexture.SetData(playerColorData);
 		}
 
 	    /// <summary>
-	    /// Unload releases every asset loaded through _content, so all the fields above point to
-	    /// disposed objects after this call.
+	    /// Unload releases every asset loaded through _content, and the player bullet texture made
+	    /// from one, so all the fields above point to disposed objects after this call.
 	    /// </summary>
 	    public void UnloadContent()
 	    {
 			_content.Unload();
+			PlayerBulletTexture.Dispose();
 		}
 	}
 }

@@ -202,7 +202,8 @@ namespace MetalRain.Enemies
                 {
                     if (laserCountDown <= 250 && !charging)
                     {
-                        _chargingUp.Play();
+                        if (MetalRainGame.Global.PlayAudio)
+                            _chargingUp.Play();
                         charging = true;
                     }
 
@@ -437,7 +438,7 @@ namespace MetalRain.Enemies
 
                         Bullet projC = new Bullet(MetalRainGame.Global.EnemyBulletTexture, _center);
                         projC.Rotation = Rotation;
-                        projC.Direction = Direction;
+                        projC.Direction = FrontDirection;
                         projC.Center = RightWingInsideFireLocation;
                         MetalRainGame.Global.EnemyProjectiles.Add(projC);
 

@@ -27,10 +27,10 @@ namespace MetalRain.Explosions
                 Global.ExplosionSoundEffect.Play(.8f, 0, 0);
                 _soundEffectPlayed = true;
             }
-            // At the last frame the animation restarts only when _numberOfLoops is 0, which then
-            // becomes -1. Any other count, including the default 1, hides it.
+            // At the last frame the animation restarts while more than one loop is left, counting
+            // one down. The last loop, as with the default 1, hides it.
             if (_horizontalFrameNumber == NumberOfHorizontalFrames)
-                if (_numberOfLoops == 0)
+                if (_numberOfLoops > 1)
                 {
                     _horizontalFrameNumber = 0;
                     _numberOfLoops--;

@@ -251,11 +251,13 @@ namespace MetalRain.Levels
             if (!WavesAlive && AsteroidsAlive)
                 _asteroids[_asteroidNumber].Update();
 
-            // An asteroid hit removes the asteroid, kills the player and restarts both asteroid
-            // counters.
+            // An asteroid hit removes the asteroid, kills the player, restarts both asteroid
+            // counters and clears the hit, with the index on the asteroid now last.
             if (_asteroidCollided)
             {
                 _asteroids.Remove(_asteroids[_asteroidNumber]);
+                _asteroidNumber--;
+                _asteroidCollided = false;
                 _player.Health = 0;
                 _asteroidCounter = 0;
                 _asteroidDeathDelay = 0;

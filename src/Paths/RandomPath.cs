@@ -109,9 +109,10 @@ namespace MetalRain.Paths
                     newDirection = newLocation - chaser.Center;
                     newDirection.Normalize();
             }
-            // The direction is unit length, so the chaser moves exactly rate units per call. A
-            // rate of 3 moves it 3 pixels per frame.
-            chaser.Center += newDirection * rate;
+            // The direction is unit length, so the chaser moves rate units per call, but never past
+            // the point, so a rate above the 10-unit arrival box still arrives. A rate of 3 moves it
+            // 3 pixels per frame.
+            chaser.Center += newDirection * Math.Min(rate, Vector2.Distance(newLocation, chaser.Center));
             return chaser.Center;
         }
     }

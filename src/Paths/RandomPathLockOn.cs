@@ -84,9 +84,9 @@ namespace MetalRain.Paths
 
             }
 
-            // Arrival counts only inside the open 10-by-10 box around the waypoint, so rate must
-            // be small enough for a step to land in it.
-            chaser.Center += newDirection * rate;
+            // Arrival counts only inside the open 10-by-10 box around the waypoint, so a step stops
+            // at the waypoint rather than pass it.
+            chaser.Center += newDirection * Math.Min(rate, Vector2.Distance(newLocation, chaser.Center));
             // The turn uses the target direction measured before this step.
             chaser = LockOn(chaser, targetDirection);
             return chaser.Center;

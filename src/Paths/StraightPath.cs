@@ -37,9 +37,10 @@ namespace MetalRain.Paths
         public StraightPath(Vector2 _direction)
         {
             this.direction = _direction;
-            // Normalize makes the step length equal to rate alone; a zero vector gives no usable
-            // direction, so the asteroid's placeholder path carries no movement.
-            this.direction.Normalize();
+            // Normalize makes the step length equal to rate alone; a zero vector is kept, so the
+            // asteroid's placeholder path carries no movement.
+            if (this.direction != Vector2.Zero)
+                this.direction.Normalize();
             usingDirection = true;
             this.rate = Math.Abs(this.rate);
             isStraightPath = true;
@@ -54,7 +55,7 @@ namespace MetalRain.Paths
             isStraightPath = true;
         }
         /// <summary>
-        /// Homing mode: the rate stays signed because the position update uses -rate, so callers
+        /// Homing mode: the rate stays signed because the direction is scaled by -rate, so callers
         /// pass a negative rate to move toward the target.
         /// </summary>
         public StraightPath(Primitive _target, float _rate)
@@ -125,9 +126,9 @@ namespace MetalRain.Paths
                     temp.Y *= -rate;
                     chaser.Direction = temp;
                 }
-                // The direction already includes -rate, so each step moves by rate squared times
-                // the unit direction (rate -3 gives a step of 9).
-                chaser.Center += chaser.Direction * -rate;
+                // The Direction setter normalises, so the direction keeps only the sign of -rate and
+                // each step moves the size of rate along it (rate -3 moves 3 toward the target).
+                chaser.Center += chaser.Direction * Math.Abs(rate);
                 return chaser.Center;
             }
             else

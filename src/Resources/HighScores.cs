@@ -118,9 +118,10 @@ namespace MetalRain.Resources
             _highScoreList.XmlResolver = null;
             _highScoreList.Load(filePath);
 
-            // Adds to the current list without clearing it, so a second load adds the file's
-            // scores again. Each entry needs Name, Position and Score; a missing one throws
+            // Replaces the current list, so a second load does not add the file's scores again.
+            // Each entry needs Name, Position and Score; a missing one throws
             // NullReferenceException, and a non-integer throws FormatException.
+            _scores.Clear();
             foreach (XmlNode entry in _highScoreList.DocumentElement.ChildNodes)
             {
                 HighScore tempScore = new HighScore();

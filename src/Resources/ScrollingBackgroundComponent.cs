@@ -249,6 +249,8 @@ namespace MetalRain.Resources
 
         private void UnloadGraphics()
         {
+            if (_spriteBatch != null)
+                _spriteBatch.Dispose();
             _content.Unload();
         }
     }

@@ -282,9 +282,9 @@ namespace MetalRain.Waves
                 enemies[i].LaunchDelay--;
                 if (enemies[i].IsAlive && !(enemies[i].LaunchDelay >= 0))
                 {
-                    // While the player is invincible, enemies pass through without dealing damage
-                    // or being destroyed.
-                    if (!_player.Invincible)
+                    // While the player is invincible, or the test wave has none, enemies pass
+                    // through without dealing damage or being destroyed.
+                    if (_player != null && !_player.Invincible)
                     {
                         if (Collision.CollisionHelper.CheckForCollision(enemies[i], _player))
                         {

@@ -29,7 +29,7 @@ namespace MetalRain.Tests
         }
 
         [Fact]
-        public void SavedScoresLoadBackTheSame()
+        public void SavedScoresLoadBackTheSameHoweverOftenLoaded()
         {
             HighScores table = Table(50, 700, 300);
             string path = Path.GetTempFileName();
@@ -37,6 +37,7 @@ namespace MetalRain.Tests
             {
                 table.SaveScores(path);
                 HighScores copy = Table();
+                copy.LoadScores(path);
                 copy.LoadScores(path);
 
                 Assert.Equal(table.Scores.Select(s => (s.Name, s.Score, s.Position)), copy.Scores.Select(s => (s.Name, s.Score, s.Position)));

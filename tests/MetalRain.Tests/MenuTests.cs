@@ -2,6 +2,7 @@ using System.Linq;
 using MetalRain.MenuSystem.ScreenManager;
 using MetalRain.MenuSystem.Screens;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace MetalRain.Tests
         }
 
         [Fact]
-        public void TheGameStartsOnTheMainMenuOverItsBackground()
+        public void TheGameStartsOnTheTitledMainMenuOverItsBackground()
         {
             _game.Run(() =>
             {
@@ -30,6 +31,19 @@ namespace MetalRain.Tests
                     _game.Game.RunOneFrame();
                 Assert.Equal(ScreenState.Active, screens[1].ScreenState);
                 Assert.Same(screens[1], _game.Top);
+
+                // The menu's title is drawn above its entries.
+                GraphicsDevice device = _game.Game.GraphicsDevice;
+                using (var target = new RenderTarget2D(device, 960, 720))
+                {
+                    device.SetRenderTarget(target);
+                    device.Clear(Color.Black);
+                    screens[1].Draw(new GameTime());
+                    device.SetRenderTarget(null);
+                    var title = new Color[300 * 60];
+                    target.GetData(0, new Rectangle(276, 50, 300, 60), title, 0, title.Length);
+                    Assert.Contains(title, c => c.R > 150);
+                }
             });
         }
 

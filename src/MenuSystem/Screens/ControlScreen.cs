@@ -28,6 +28,11 @@ namespace MetalRain.MenuSystem.Screens
             _background = _content.Load<Texture2D>("Resources\\Textures\\Menu_background");
         }
 
+        public override void UnloadContent()
+        {
+            _content.Unload();
+        }
+
         /* *********
         * * This function updates the help screen.
         * * 

@@ -25,6 +25,11 @@ namespace MetalRain.MenuSystem.Screens
             _screen = _content.Load<Texture2D>(@"Resources\Textures\credits");
         }
 
+        public override void UnloadContent()
+        {
+            _content.Unload();
+        }
+
         public override void Draw(GameTime gameTime)
         {
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;

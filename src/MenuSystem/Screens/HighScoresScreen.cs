@@ -19,7 +19,7 @@ namespace MetalRain.MenuSystem.Screens
         #endregion
 
         public HighScoresScreen()
-            : base("Credits")
+            : base("High Scores")
         {
 
             _drawColor = new Color(255, 255, 255);
@@ -36,6 +36,11 @@ namespace MetalRain.MenuSystem.Screens
             }
 
             _background = _content.Load<Texture2D>(@"Resources\Textures\DarkMenuBackground");
+        }
+
+        public override void UnloadContent()
+        {
+            _content.Unload();
         }
 
         public override void Draw(GameTime gameTime)

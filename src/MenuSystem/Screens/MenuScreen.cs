@@ -128,6 +128,8 @@ namespace MetalRain.MenuSystem.Screens
             Color titleColor = new Color(225, 225, 225, (int)TransitionAlpha);
             titlePosition.Y -= transitionOffset * 100;
 
+            spriteBatch.DrawString(font, menuTitle, titlePosition, titleColor, 0, titleOrigin, 1, SpriteEffects.None, 0);
+
             spriteBatch.End();
         }
     }

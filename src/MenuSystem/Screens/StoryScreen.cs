@@ -32,6 +32,11 @@ namespace MetalRain.MenuSystem.Screens
             _screen = _content.Load<Texture2D>("Resources\\Textures\\story\\" + "Story" + _storyNumber);
         }
 
+        public override void UnloadContent()
+        {
+            _content.Unload();
+        }
+
         public override void Draw(GameTime gameTime)
         {
             base.Draw(gameTime);

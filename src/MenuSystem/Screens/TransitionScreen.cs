@@ -98,6 +98,14 @@ namespace MetalRain.MenuSystem.Screens
         }
 
         /// <summary>
+        /// Unload graphics content used by the screen.
+        /// </summary>
+        public override void UnloadContent()
+        {
+            _content.Unload();
+        }
+
+        /// <summary>
         /// Updates the screen and starts the level clear song
         /// </summary>
         /// <param name="gameTime">snapshot of game's timing values</param>

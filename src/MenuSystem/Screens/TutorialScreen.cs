@@ -30,6 +30,11 @@ namespace MetalRain.MenuSystem.Screens
             _screen = _content.Load<Texture2D>("Resources\\Textures\\tutorial\\tutorial" + _tutorialNumber);
         }
 
+        public override void UnloadContent()
+        {
+            _content.Unload();
+        }
+
         public override void Draw(GameTime gameTime)
         {
             base.Draw(gameTime);
