@@ -96,7 +96,7 @@ namespace MetalRain.Paths
 
             if (firstTime)
             {
-                // This clamp only affects the working copy, which line 991 overwrites, and the
+                // This clamp only affects the working copy, whose Y is overwritten below, and the
                 // base Y is read from the unclamped centre.
                 if (newSpritePosition.Y > 500)
                     newSpritePosition.Y = 500;
