@@ -86,10 +86,10 @@ namespace MetalRain.Collision
         /// <returns></returns>
         private static Texture2D GenerateBoundingBoxTexture(GraphicsDevice graphics, Rectangle boundingBox, Color color, int border)
         {
-            Texture2D text = new Texture2D(graphics, boundingBox.Width, boundingBox.Height);
+            Texture2D texture = new Texture2D(graphics, boundingBox.Width, boundingBox.Height);
             Color[] data = new Color[boundingBox.Width * boundingBox.Height];
 
-            text.GetData<Color>(data);
+            texture.GetData<Color>(data);
 
             for (int x = 0; x < boundingBox.Width; ++x)
             {
@@ -111,8 +111,8 @@ namespace MetalRain.Collision
                 }
             }
 
-            text.SetData<Color>(data);
-            return text;
+            texture.SetData<Color>(data);
+            return texture;
         }
         #endregion
 

@@ -350,10 +350,10 @@ namespace MetalRain.Enemies
             float speed = (float)(0.001 * Globals.Rand.Next(-7000, -1500));
             // Ranges from 25.0 to 299.999. It is used only by the custom SinePath and
             // SinePathLockOn cases.
-            float sineVar1 = (float)(0.001 * Globals.Rand.Next(25000, 300000));
+            float lissajousAmplitude = (float)(0.001 * Globals.Rand.Next(25000, 300000));
             // Ranges from 0.010 to 3.999. All four draws happen on every call, whichever case is
             // picked, so the sequence of values taken from Globals.Rand stays the same.
-            float sineVar2 = (float)(0.001 * Globals.Rand.Next(10, 4000));
+            float lissajousFreqMultiplier = (float)(0.001 * Globals.Rand.Next(10, 4000));
 
             switch (random)
             {
@@ -381,7 +381,7 @@ namespace MetalRain.Enemies
                     _path = new StraightPath(target, speed * rateMultiplier);
                     break;
                 case 7:
-                    _path = new SinePath(target, sineVar1, sineVar2, speed * rateMultiplier);
+                    _path = new SinePath(target, lissajousAmplitude, lissajousFreqMultiplier, speed * rateMultiplier);
                     break;
                 case 8:
                     // Cases 8 to 10 pass fixed coefficients to QuadraticPath. Cases 21 to 23
@@ -427,7 +427,7 @@ namespace MetalRain.Enemies
                     _path = new CubicPathLockOn(target, 0.000006f, -0.001f, -0.7f, 360, speed * rateMultiplier);
                     break;
                 case 20:
-                    _path = new SinePathLockOn(target, sineVar1, sineVar2, speed * rateMultiplier);
+                    _path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, speed * rateMultiplier);
                     break;
                 case 21:
                     _path = new QuadraticPathLockOn(target, -8E-4f, 0.04f, 500, speed * rateMultiplier);

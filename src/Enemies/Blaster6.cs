@@ -97,8 +97,8 @@ namespace MetalRain.Enemies
             float randRateStart = ((float)(Globals.Rand.Next(-7000, -1500) * 0.001));
             // Both sine values are drawn on every call but only case 7 uses them. They range from
             // 25.0 to 299.999 and from 0.010 to 3.999, and neither is scaled by rateMultiplier.
-            float randRateForSineOne = ((float)(Globals.Rand.Next(25000, 300000) * 0.001));
-            float randRateForSineTwo = ((float)(Globals.Rand.Next(10, 4000) * 0.001));
+            float lissajousAmplitude = ((float)(Globals.Rand.Next(25000, 300000) * 0.001));
+            float lissajousFreqMultiplier = ((float)(Globals.Rand.Next(10, 4000) * 0.001));
 
             switch (pathRand)
             {
@@ -125,7 +125,7 @@ namespace MetalRain.Enemies
                     _path = new RandomPathLockOn(target, randRateStart * rateMultiplier);
                     break;
                 case 7:
-                    _path = new SinePathLockOn(target, randRateForSineOne, randRateForSineTwo, randRateStart * rateMultiplier);
+                    _path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, randRateStart * rateMultiplier);
                     break;
                 // Cases 8 to 11 use fixed curve coefficients, so on these paths only the start
                 // rate differs between enemies.

@@ -43,15 +43,15 @@ namespace MetalRain.Enemies
         //Vairables for the firing
         protected int laserCountDown;
         protected bool charging;
-        protected Laser L1;
+        protected Laser laser;
         protected Color laserColor;
         #endregion
 
         #region Laser Base Variables
         //Variables for the laser base firing
-        protected LaserStructure L;
-        protected int LstructureDelay;
-        protected Vector2 LV;
+        protected LaserStructure laserStructure;
+        protected int laserStructureDelay;
+        protected Vector2 laserStructureCenter;
         protected bool exiting;
         #endregion
 
@@ -141,7 +141,7 @@ namespace MetalRain.Enemies
             right = true;
             charging = false;
             exitingScreen = false;
-            LstructureDelay = 200;
+            laserStructureDelay = 200;
             exiting = false;
 
             SetPath(new HoverPath(-4f));
@@ -157,27 +157,28 @@ namespace MetalRain.Enemies
 
                 // Set when a teleport starts. The first LaserStructure spawns 201 updates later
                 // and later ones 200, because the decrement also runs on the spawning update. It
-                // appears at LV and travels along the direction the boss faced when it left.
+                // appears at laserStructureCenter and travels along the direction the boss faced
+                // when it left.
                 if (exiting)
                 {
-                    if (LstructureDelay == 0)
+                    if (laserStructureDelay == 0)
                     {
-                        L = new LaserStructure(MetalRainGame.Global.LaserFireStructure, LV);
-                        L.Scale = .2f;
-                        L.Fire(frontDir);
-                        MetalRainGame.Global.EnemyProjectiles.Add(L);
+                        laserStructure = new LaserStructure(MetalRainGame.Global.LaserFireStructure, laserStructureCenter);
+                        laserStructure.Scale = .2f;
+                        laserStructure.Fire(frontDir);
+                        MetalRainGame.Global.EnemyProjectiles.Add(laserStructure);
                         exiting = false;
-                        LstructureDelay = 200;
+                        laserStructureDelay = 200;
                     }
-                    LstructureDelay--;
+                    laserStructureDelay--;
                 }
 
                 // The laser starts at scale 0 and grows 0.1 per update, reaching about 10 after
                 // roughly 100 updates.
-                if (L1 != null)
+                if (laser != null)
                 {
-                    if (L1.Scale <= 10.0f)
-                        L1.Scale += .1f;
+                    if (laser.Scale <= 10.0f)
+                        laser.Scale += .1f;
                 }
 
                 if (laserCountDown == 0)
@@ -232,7 +233,7 @@ namespace MetalRain.Enemies
                 {
                     // firingLocation is set only by FireLaser, so before the first laser it keeps
                     // its default value.
-                    LV = new Vector2(firingLocation.X + 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X + 100, firingLocation.Y);
                     SetPath(new StraightPath(4f));
                     exitingScreen = true;
                     frontDir = FrontDirection;
@@ -240,7 +241,7 @@ namespace MetalRain.Enemies
 
                 if (!right)
                 {
-                    LV = new Vector2(firingLocation.X - 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X - 100, firingLocation.Y);
                     SetPath(new StraightPath(-4f));
                     exitingScreen = true;
                     frontDir = FrontDirection;
@@ -284,20 +285,20 @@ namespace MetalRain.Enemies
         {
             // On the right the beam points left and is centred at twice the boss's X (800 becomes
             // 1600). On the left its X is negated and doubled (100 becomes -200).
-            L1 = new Laser(MetalRainGame.Global.SmallLaserBeam, _center, 2);
-            L1.OverlayColor = laserColor;
+            laser = new Laser(MetalRainGame.Global.SmallLaserBeam, _center, 2);
+            laser.OverlayColor = laserColor;
             if (right)
             {
-                L1.Center = new Vector2(Center.X * 2, Center.Y);
-                L1.FireLaser(Vector2.Negate(Vector2.UnitX));
+                laser.Center = new Vector2(Center.X * 2, Center.Y);
+                laser.FireLaser(Vector2.Negate(Vector2.UnitX));
             }
             else
             {
-                L1.Center = new Vector2(Center.X * -2, Center.Y);
-                L1.FireLaser(Vector2.UnitX);
+                laser.Center = new Vector2(Center.X * -2, Center.Y);
+                laser.FireLaser(Vector2.UnitX);
             }
-            L1.Scale = 0;
-            MetalRainGame.Global.EnemyProjectiles.Add(L1);
+            laser.Scale = 0;
+            MetalRainGame.Global.EnemyProjectiles.Add(laser);
             // Recorded so the next teleport's laser structure spawns 100 units ahead of this spot.
             firingLocation = Center;
         }

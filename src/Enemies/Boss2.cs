@@ -36,7 +36,7 @@ namespace MetalRain.Enemies
             right = true;
             charging = false;
             exitingScreen = false;
-            LstructureDelay = 200;
+            laserStructureDelay = 200;
             exiting = false;
             SetPath(new HoverPathLockOn(player, -4f));
             laserColor = Color.Gold;
@@ -50,14 +50,14 @@ namespace MetalRain.Enemies
                 teleportCountDown = 800;
                 if (right)
                 {
-                    LV = new Vector2(firingLocation.X + 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X + 100, firingLocation.Y);
                     SetPath(new StraightPath(4));
                     exitingScreen = true;
                     frontDir = FrontDirection;
                 }
                 if (!right)
                 {
-                    LV = new Vector2(firingLocation.X - 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X - 100, firingLocation.Y);
                     SetPath(new StraightPath(-4));
                     exitingScreen = true;
                     frontDir = FrontDirection;

@@ -41,7 +41,7 @@ namespace MetalRain.Enemies
             right = true;
             charging = false;
             exitingScreen = false;
-            LstructureDelay = 200;
+            laserStructureDelay = 200;
             exiting = false;
 
             SetPath(new Paths.RandomPathLockOn(player, -4));

@@ -45,7 +45,7 @@ namespace MetalRain.Enemies
             right = true;
             charging = false;
             exitingScreen = false;
-            LstructureDelay = 200;
+            laserStructureDelay = 200;
             exiting = false;
 
             SetPath(new Paths.RandomPathLockOn(player, -4));
@@ -61,7 +61,7 @@ namespace MetalRain.Enemies
                 teleportCountDown = 800;
                 if (right)
                 {
-                    LV = new Vector2(firingLocation.X + 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X + 100, firingLocation.Y);
                     // A positive speed carries the boss off past the right edge. The check on
                     // Center.X >= 1056 below depends on that direction.
                     SetPath(new Paths.StraightPath(4));
@@ -71,7 +71,7 @@ namespace MetalRain.Enemies
             
                 if (!right)
                 {
-                    LV = new Vector2(firingLocation.X - 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X - 100, firingLocation.Y);
                     SetPath(new Paths.StraightPath(-4));
                     exitingScreen = true;
                     frontDir = FrontDirection;

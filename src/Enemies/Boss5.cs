@@ -46,7 +46,7 @@ namespace MetalRain.Enemies
             right = true;
             charging = false;
             exitingScreen = false;
-            LstructureDelay = 200;
+            laserStructureDelay = 200;
             exiting = false;
 
             SetPath(new RandomPathLockOn(_player, -4f));
@@ -66,7 +66,7 @@ namespace MetalRain.Enemies
 
                 if (right)
                 {
-                    LV = new Vector2(firingLocation.X + 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X + 100, firingLocation.Y);
                     SetPath(new StraightPath(4f));
                     exitingScreen = true;
                     frontDir = FrontDirection;
@@ -74,7 +74,7 @@ namespace MetalRain.Enemies
 
                 if (!right)
                 {
-                    LV = new Vector2(firingLocation.X - 100, firingLocation.Y);
+                    laserStructureCenter = new Vector2(firingLocation.X - 100, firingLocation.Y);
                     SetPath(new StraightPath(-4f));
                     exitingScreen = true;
                     frontDir = FrontDirection;

@@ -125,9 +125,9 @@ namespace MetalRain.Enemies
             // with a target moves by -rate, so the negative sign makes it advance toward the
             // target.
             float pathRate = (float)(0.001 * Globals.Rand.Next(-7000, -1500));
-            // p1 ranges over 25.0 to 300.0 and p2 over 0.01 to 4.0; they are used only by the
-            // parameterised sine paths in cases 7 and 20.
-            float p1 = (float)(0.001 * Globals.Rand.Next(25000, 300000)), p2 = (float)(0.001 * Globals.Rand.Next(10, 4000));
+            // lissajousAmplitude ranges over 25.0 to 300.0 and lissajousFreqMultiplier over 0.01 to
+            // 4.0; they are used only by the parameterised sine paths in cases 7 and 20.
+            float lissajousAmplitude = (float)(0.001 * Globals.Rand.Next(25000, 300000)), lissajousFreqMultiplier = (float)(0.001 * Globals.Rand.Next(10, 4000));
             switch (pathSelector)
             {
                 // Passing a direction makes StraightPath take its absolute rate and move along
@@ -144,7 +144,7 @@ namespace MetalRain.Enemies
                 // Without a direction, StraightPath heads toward the target's position as it
                 // stands on the first update.
                 case 6: _path = new StraightPath(target, pathRate * rateMultiplier); break;
-                case 7: _path = new SinePath(target, p1, p2, pathRate * rateMultiplier); break;
+                case 7: _path = new SinePath(target, lissajousAmplitude, lissajousFreqMultiplier, pathRate * rateMultiplier); break;
                 case 8: _path = new QuadraticPath(target, -0.0008f, 0.04f, 500, pathRate * rateMultiplier); break;
                 case 9: _path = new QuadraticPath(target, -0.003f, 2.7f, -100, pathRate * rateMultiplier); break;
                 case 10: _path = new QuadraticPath(target, 0.003f, -2.7f, 700, pathRate * rateMultiplier); break;
@@ -157,7 +157,7 @@ namespace MetalRain.Enemies
                 case 17: _path = new HoverPathLockOn(target, pathRate * rateMultiplier); break;
                 case 18: _path = new KamikazePath(target, pathRate * rateMultiplier); break;
                 case 19: _path = new CubicPathLockOn(target, 0.000006f, -0.001f, -0.7f, 360f, pathRate * rateMultiplier); break;
-                case 20: _path = new SinePathLockOn(target, p1, p2, pathRate * rateMultiplier); break;
+                case 20: _path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, pathRate * rateMultiplier); break;
                 case 21: _path = new QuadraticPathLockOn(target, -0.0008f, 0.04f, 500, pathRate * rateMultiplier); break;
                 case 22: _path = new QuadraticPathLockOn(target, -0.003f, 2.7f, -100, pathRate * rateMultiplier); break;
                 case 23: _path = new QuadraticPathLockOn(target, 0.003f, -2.7f, 700, pathRate * rateMultiplier); break;

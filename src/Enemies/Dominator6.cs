@@ -307,59 +307,59 @@ namespace MetalRain.Enemies
             // Next's upper bound is exclusive, so this draws 0 to 12. RandomPathLockOn sits on 0,
             // 6 and 12, giving it 3 of 13 chances.
             int randomState = Globals.Rand.Next(0, 13);
-            // Next(-7000, -1500) gives -7000 to -1501, so minSpeed runs from -7.0 to -1.501 and is
+            // Next(-7000, -1500) gives -7000 to -1501, so speed runs from -7.0 to -1.501 and is
             // always negative. Every path gets it scaled, e.g. -4 * 1.5 = -6.
-            float minSpeed = (float)(0.001 * Globals.Rand.Next(-7000, -1500));
+            float speed = (float)(0.001 * Globals.Rand.Next(-7000, -1500));
             // Ranges from 25.0 to 299.999 and is read only by case 7, where it is not scaled by
             // rateMultiplier.
-            float maxSpeed = (float)(0.001 * Globals.Rand.Next(25000, 300000));
+            float lissajousAmplitude = (float)(0.001 * Globals.Rand.Next(25000, 300000));
             // Ranges from 0.010 to 3.999 and is read only by case 7.
-            float waveDensity = (float)(0.001 * Globals.Rand.Next(10, 4000));
+            float lissajousFreqMultiplier = (float)(0.001 * Globals.Rand.Next(10, 4000));
             switch (randomState)
             {
                 case 0:
-                    this._path = new RandomPathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new RandomPathLockOn(target, speed * rateMultiplier);
                     break;
                 case 1:
-                    this._path = new SinePathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new SinePathLockOn(target, speed * rateMultiplier);
                     break;
                 case 2:
-                    this._path = new QuadraticPathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new QuadraticPathLockOn(target, speed * rateMultiplier);
                     break;
                 case 3:
-                    this._path = new CubicPathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new CubicPathLockOn(target, speed * rateMultiplier);
                     break;
                 case 4:
-                    this._path = new HoverPathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new HoverPathLockOn(target, speed * rateMultiplier);
                     break;
                 case 5:
-                    this._path = new KamikazePath(target, minSpeed * rateMultiplier);
+                    this._path = new KamikazePath(target, speed * rateMultiplier);
                     break;
                 case 6:
-                    this._path = new RandomPathLockOn(target, minSpeed * rateMultiplier);
+                    this._path = new RandomPathLockOn(target, speed * rateMultiplier);
                     break;
                 case 7:
-                    this._path = new SinePathLockOn(target, maxSpeed, waveDensity, minSpeed * rateMultiplier);
+                    this._path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, speed * rateMultiplier);
                     break;
                 // Cases 8 to 11 pass fixed curve coefficients, so only their speed varies from one
                 // ship to the next.
                 case 8:
-                    this._path = new QuadraticPathLockOn(target, -0.0008f, 0.04f, 500, minSpeed * rateMultiplier);
+                    this._path = new QuadraticPathLockOn(target, -0.0008f, 0.04f, 500, speed * rateMultiplier);
                     break;
                 case 9:
-                    this._path = new QuadraticPathLockOn(target, -0.003f, 2.7f, -100, minSpeed * rateMultiplier);
+                    this._path = new QuadraticPathLockOn(target, -0.003f, 2.7f, -100, speed * rateMultiplier);
                     break;
                 case 10:
-                    this._path = new QuadraticPathLockOn(target, 0.003f, -2.7f, 700, minSpeed * rateMultiplier);
+                    this._path = new QuadraticPathLockOn(target, 0.003f, -2.7f, 700, speed * rateMultiplier);
                     break;
                 case 11:
-                    this._path = new CubicPathLockOn(target, 0.000006f, -0.001f, -0.7f, 360, minSpeed * rateMultiplier);
+                    this._path = new CubicPathLockOn(target, 0.000006f, -0.001f, -0.7f, 360, speed * rateMultiplier);
                     break;
                 case 12:
-                    this._path = new RandomPathLockOn(target, minSpeed* rateMultiplier);
+                    this._path = new RandomPathLockOn(target, speed* rateMultiplier);
                     break;
                 default:
-                    this._path = new StraightPath(target, this.FrontDirection, minSpeed * rateMultiplier);
+                    this._path = new StraightPath(target, this.FrontDirection, speed * rateMultiplier);
                     break;
             }
         }

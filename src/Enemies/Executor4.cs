@@ -48,8 +48,8 @@ namespace MetalRain.Enemies
         {
             int category;
             float rate;
-            float a;
-            float b;
+            float lissajousAmplitude;
+            float lissajousFreqMultiplier;
 
             // Next's upper bound is exclusive, so category is 0..29 and the default branch is
             // never reached.
@@ -58,10 +58,10 @@ namespace MetalRain.Enemies
             // -3.25.
             rate = (float)(.001 * Globals.Rand.Next(-7000, -1500));
             
-            // a covers 25.0..299.999 and b covers 0.01..3.999. Both are used only by the explicit
-            // SinePath cases 7 and 20.
-            a = (float)(.001 * Globals.Rand.Next(25000, 300000));
-            b = (float)(.001 * Globals.Rand.Next(10, 4000));
+            // lissajousAmplitude covers 25.0..299.999 and lissajousFreqMultiplier covers 0.01..3.999.
+            // Both are used only by the explicit SinePath cases 7 and 20.
+            lissajousAmplitude = (float)(.001 * Globals.Rand.Next(25000, 300000));
+            lissajousFreqMultiplier = (float)(.001 * Globals.Rand.Next(10, 4000));
 
             switch (category)
             {
@@ -75,7 +75,7 @@ namespace MetalRain.Enemies
                 case 5: _path = new KamikazePath(target, rate * rateMultiplier); break;
                 case 6: _path = new StraightPath(target, rate * rateMultiplier); break;
 
-                case 7: _path = new SinePath(target, a, b, rate * rateMultiplier); break;
+                case 7: _path = new SinePath(target, lissajousAmplitude, lissajousFreqMultiplier, rate * rateMultiplier); break;
                 case 8: _path = new QuadraticPath(target, -.0008f, .04f, 500, rate * rateMultiplier); break;
                 case 9: _path = new QuadraticPath(target, -.003f, 2.7f, -100, rate * rateMultiplier); break;
                 case 10: _path = new QuadraticPath(target, .003f, -2.7f, 700, rate * rateMultiplier); break;
@@ -92,7 +92,7 @@ namespace MetalRain.Enemies
                 // KamikazePath appears at cases 5 and 18, giving it a 2/30 chance.
                 case 18: _path = new KamikazePath(target, rate * rateMultiplier); break;
                 case 19: _path = new CubicPathLockOn(target, 6e-6f, -.001f, -.7f, 360, rate * rateMultiplier); break;
-                case 20: _path = new SinePathLockOn(target, a, b, rate * rateMultiplier); break;
+                case 20: _path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, rate * rateMultiplier); break;
                 case 21: _path = new QuadraticPathLockOn(target, -.0008f, .04f, 500, rate * rateMultiplier); break;
                 case 22: _path = new QuadraticPathLockOn(target, -.003f, 2.7f, -100, rate * rateMultiplier); break;
                 case 23: _path = new QuadraticPathLockOn(target, .003f, -2.7f, 700, rate * rateMultiplier); break;

@@ -51,15 +51,15 @@ namespace MetalRain.Enemies
         {
             int category;
             float rate;
-            float a;
-            float b;
+            float lissajousAmplitude;
+            float lissajousFreqMultiplier;
 
             // The range 0..12 covers every case, so the default branch is never reached.
             category = Globals.Rand.Next(0, 13);
             rate = (float)(.001 * Globals.Rand.Next(-7000, -1500));
             
-            a = (float)(.001 * Globals.Rand.Next(25000, 300000));
-            b = (float)(.001 * Globals.Rand.Next(10, 4000));
+            lissajousAmplitude = (float)(.001 * Globals.Rand.Next(25000, 300000));
+            lissajousFreqMultiplier = (float)(.001 * Globals.Rand.Next(10, 4000));
 
             switch (category)
             {
@@ -71,7 +71,7 @@ namespace MetalRain.Enemies
                 case 5: _path = new KamikazePath(target, rate * rateMultiplier); break;
                 case 6: _path = new RandomPathLockOn(target, rate * rateMultiplier); break;
 
-                case 7: _path = new SinePathLockOn(target, a, b, rate * rateMultiplier); break;
+                case 7: _path = new SinePathLockOn(target, lissajousAmplitude, lissajousFreqMultiplier, rate * rateMultiplier); break;
                 case 8: _path = new QuadraticPathLockOn(target, -.0008f, .04f, 500, rate * rateMultiplier); break;
                 case 9: _path = new QuadraticPathLockOn(target, -.003f, 2.7f, -100, rate * rateMultiplier); break;
                 case 10: _path = new QuadraticPathLockOn(target, .003f, -2.7f, 700, rate * rateMultiplier); break;

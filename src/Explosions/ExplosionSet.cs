@@ -54,11 +54,11 @@ namespace MetalRain.Explosions {
         ///Add an explosion to the set of active explosions
         ///</summary>
         ///<param name="projectile">new explosion to be added</param>
-        public void Add(Explosion projectile) {
+        public void Add(Explosion explosion) {
             // Skips an explosion already in the set so it is not updated and drawn twice per
             // frame.
-            if (!_active.Contains(projectile))
-                _active.Add(projectile);
+            if (!_active.Contains(explosion))
+                _active.Add(explosion);
         }
     }
 }

@@ -50,11 +50,11 @@ namespace MetalRain.Helpers
         /// </summary>
         public static float CalculateRotationAngle(Vector2 start, Vector2 finish) 
         {
-            float x = (float)Math.Atan2(finish.Y, finish.X);
-            float y = (float)Math.Atan2(start.Y, start.X);
+            float finishAngle = (float)Math.Atan2(finish.Y, finish.X);
+            float startAngle = (float)Math.Atan2(start.Y, start.X);
 
 
-            return MathHelper.ToDegrees(x - y);
+            return MathHelper.ToDegrees(finishAngle - startAngle);
         }
     }
 }

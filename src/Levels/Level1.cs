@@ -294,22 +294,22 @@ namespace MetalRain.Levels
         public virtual void Draw(SpriteBatch spriteBatch)
         {
             // Drawn in this order so the boss lands on top of the waves and asteroids.
-            foreach (Wave _w in _waves)
+            foreach (Wave wave in _waves)
             {
-                _w.Draw(spriteBatch);
+                wave.Draw(spriteBatch);
             }
             if (_bossWave != null)
             {
                 _bossWave.Draw(spriteBatch);
             }
-            foreach (Asteroid _a in _asteroids)
+            foreach (Asteroid asteroid in _asteroids)
             {
-                _a.Draw(spriteBatch);
+                asteroid.Draw(spriteBatch);
             }
 
-            foreach (Boss _b in _bosses)
+            foreach (Boss boss in _bosses)
             {
-                _b.Draw(spriteBatch);
+                boss.Draw(spriteBatch);
             }
         }
     }

@@ -64,10 +64,10 @@ namespace MetalRain.Projectiles
 
             // theta is always 0 because ahead is the unit X vector, so rotation is simply the
             // direction's angle in degrees. For example, (0, 1) gives 90 and (-1, 0) gives 180.
-            float angleToTires = (float)Math.Atan2(normalizedDirection.Y, normalizedDirection.X);
+            float directionAngle = (float)Math.Atan2(normalizedDirection.Y, normalizedDirection.X);
             float theta = (float)Math.Atan2(ahead.Y, ahead.X);
 
-            _rotation = (MathHelper.ToDegrees(angleToTires - theta));
+            _rotation = (MathHelper.ToDegrees(directionAngle - theta));
         }
 
         public override void Update()

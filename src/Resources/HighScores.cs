@@ -192,11 +192,11 @@ namespace MetalRain.Resources
             Position = -1;
         }
       
-        public HighScore(string n, int s, int p)
+        public HighScore(string name, int score, int position)
         {
-            Name = n;
-            Score = s;
-            Position = p;
+            Name = name;
+            Score = score;
+            Position = position;
         }
     }
 }

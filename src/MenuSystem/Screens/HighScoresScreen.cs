@@ -63,11 +63,11 @@ namespace MetalRain.MenuSystem.Screens
             {
                 // The output order is position, score with thousands separators, then name. A
                 // score of 12500 at position 1 gives "1 - 12,500 - name".
-                var rl = String.Format("{0} - {2:#,##0} - {1}", score.Position, score.Name, score.Score);
+                var line = String.Format("{0} - {2:#,##0} - {1}", score.Position, score.Name, score.Score);
                 spriteBatch.DrawString(ScreenManager.Font,
-                                       rl, position + dimensions, _drawColor);
+                                       line, position + dimensions, _drawColor);
                 // Each line moves down by 1.1 times the measured height of the line drawn.
-                dimensions.Y += ScreenManager.Font.MeasureString(rl).Y * 1.1f;
+                dimensions.Y += ScreenManager.Font.MeasureString(line).Y * 1.1f;
             }
 
             spriteBatch.End();

@@ -11,7 +11,7 @@ namespace MetalRain.MenuSystem.Screens
     /// </summary>
     class StoryScreen: MenuScreen
     {
-        const int MAX_TUTORIAL = 4;
+        const int MAX_STORY = 4;
         ContentManager _content;
         Texture2D _screen;
         int _storyNumber;
@@ -56,7 +56,7 @@ namespace MetalRain.MenuSystem.Screens
         {
             // 4 is the last picture. Every other StoryScreen exits, and this one leaves through
             // OnCancel.
-            if (_storyNumber == 4)
+            if (_storyNumber == MAX_STORY)
             {
                 ScreenManager.GameScreen[] screens = ScreenManager.GetScreens();
                 for (int i = 0; i < screens.Length; ++i)
