@@ -230,7 +230,7 @@ namespace MetalRain
         /// The mirror position, 96 pixels off the left edge, for bosses that come in from that
         /// side.
         /// </summary>
-        public Vector2 BossLeftStartPos = new Vector2((0 - 96), SCREEN_HEIGHT / 2);
+        public Vector2 BossLeftStartPos = new Vector2(-96, SCREEN_HEIGHT / 2);
 
     public Rectangle WorldBound;
 

@@ -285,7 +285,7 @@ namespace MetalRain
                 _spriteBatch.Begin();
                 // The text is centred on 480,360 using half its measured size as the origin, and
                 // drawn at scale 2.
-                _spriteBatch.DrawString(_font, "GAME OVER", new Vector2(960, 720) / 2,
+                _spriteBatch.DrawString(_font, text, new Vector2(Globals.SCREEN_WIDTH, Globals.SCREEN_HEIGHT) / 2,
                     Color.White, 0, fontSize / 2, 2, SpriteEffects.None, 0);
                 _spriteBatch.End();
             }

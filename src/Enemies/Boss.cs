@@ -266,7 +266,7 @@ namespace MetalRain.Enemies
 
             if (!right && exitingScreen)
             {
-                if (Center.X <= 0 - 96)
+                if (Center.X <= -96)
                 {
                     Rotation = 180f;
                     SetPath(new HoverPath(-4f));

@@ -96,7 +96,7 @@ namespace MetalRain.Enemies
 
             if (!right && exitingScreen)
             {
-                if (Center.X <= 0 - 96)
+                if (Center.X <= -96)
                 {
                     Rotation = 180f;
                     Center = MetalRainGame.Global.BossStartPos;

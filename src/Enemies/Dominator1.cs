@@ -95,10 +95,10 @@ namespace MetalRain.Enemies
         #endregion
 
         /// <summary>
-        /// Hides Level1Enemy.Initialize; both run, base first, so only the fields assigned here
-        /// change.
+        /// Runs after Level1Enemy.Initialize; both run, base first, so only the fields assigned
+        /// here change.
         /// </summary>
-        private new void Initialize()
+        private void Initialize()
         {
             _bulletFire = Global.BossFireBullet;
             Rotation = 180f;

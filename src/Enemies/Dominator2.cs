@@ -95,7 +95,7 @@ namespace MetalRain.Enemies
         /// <summary>
         /// Runs after Dominator1 and Level1Enemy initialization, so these values win.
         /// </summary>
-        private new void Initialize()
+        private void Initialize()
         {
             _bulletFire = Global.BossFireBullet;
             Rotation = 180f;

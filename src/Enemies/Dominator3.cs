@@ -92,7 +92,7 @@ namespace MetalRain.Enemies
         /// <summary>
         /// Runs last in the initialization chain, so these values are the final ones.
         /// </summary>
-        private new void Initialize()
+        private void Initialize()
         {
             _bulletFire = Global.BossFireBullet;
             Rotation = 180f;

@@ -10,10 +10,10 @@ namespace MetalRain.Enemies {
 		public Winger2(Vector2 center, Vector2 direction, float speed, float scale, float rotation) : base(center, direction, speed, scale, rotation) { Initialize(); }
 
 		/// <summary>
-		/// Hides the base Initialize, so every constructor calls this one after the base
-		/// constructor runs, and its values replace whatever the base set.
+		/// Every constructor calls this one after the base constructor runs, and its values
+		/// replace whatever the base set.
 		/// </summary>
-		private new void Initialize() {
+		private void Initialize() {
 			_bulletFire = MetalRainGame.Global.BossFireBullet;
 			this.Rotation = 180f;
 			_updateCounter = 0;

@@ -106,7 +106,7 @@ namespace MetalRain.Levels
             //Sets how many asteroids there can be throughout a level.
             for (i = 0; i < _numOfWaves * 10; ++i)
                 _asteroids.Add(new Asteroid(MetalRain.MetalRainGame.Global.AsteroidTexture,
-                    new Vector2(1056, (float)Globals.Rand.Next(0, 600))));
+                    new Vector2(1056, Globals.Rand.Next(0, 600))));
         }
         /* ************
         * * This method is identical to the constructor.

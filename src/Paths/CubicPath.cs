@@ -116,8 +116,8 @@ namespace MetalRain.Paths
 		protected override float GetYValue(float x)
 		{
 			// Y(x) = a(x - transformX)^3 + b(x - transformX)^2 + c(x - transformX) + transformY
-			float value = a * ((float)System.Math.Pow((double)(x - transformX), (double)3.0)) +
-						  b * ((float)System.Math.Pow((double)(x - transformX), (double)2.0)) +
+			float value = a * ((float)System.Math.Pow(x - transformX, 3.0)) +
+						  b * ((float)System.Math.Pow(x - transformX, 2.0)) +
 						  c * (x - transformX) +
 						  transformY;
 

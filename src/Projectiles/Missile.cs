@@ -10,7 +10,7 @@ namespace MetalRain.Projectiles
     {
         private const int LIFE_SPAN = 130;  // How many ticks before a missle is destroyed
 
-        public new const int DAMAGE = 10;
+        public const int DAMAGE = 10;
         Texture2D hitbox;
         Primitive target;
         int _updatesOnScreen;

@@ -47,10 +47,10 @@ namespace MetalRain.Projectiles
                 // Lasers get a much wider off-screen margin and are not removed by a hit.
                 if (GetType() == typeof(Laser))
                 {
-                    return (_center.X < -1000 || _center.Y < -1000 || _center.X > 1960 || _center.Y > 1720) ? true : false ;
+                    return _center.X < -1000 || _center.Y < -1000 || _center.X > 1960 || _center.Y > 1720;
                 }
 
-                return (_hasHit || _center.X < -25 || _center.Y < -25 || _center.X > 985 || _center.Y > 745) ? true : false;
+                return _hasHit || _center.X < -25 || _center.Y < -25 || _center.X > 985 || _center.Y > 745;
             }
         }
 
@@ -63,7 +63,7 @@ namespace MetalRain.Projectiles
             {
                 _hasHit = value;
                 // A shot that has hit stops being drawn; setting it back to false shows it again.
-                _shouldDraw = _hasHit ? false : true;
+                _shouldDraw = !_hasHit;
 
             }
         }

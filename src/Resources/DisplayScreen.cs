@@ -204,8 +204,8 @@ namespace MetalRain.Resources
             _lifesDiaplay = String.Format("Lives: {0}", _playerLives);
 
             //Update healthbar lengths
-            _playerHealthBarWidth = (int)(MathHelper.Clamp(HEALTH_BAR_WIDTH * _playerHealth, 0, 200));
-            _bossHealthBarWidth = (int)(MathHelper.Clamp(HEALTH_BAR_WIDTH * _bossHealth, 0, 200));
+            _playerHealthBarWidth = (int)(MathHelper.Clamp(HEALTH_BAR_WIDTH * _playerHealth, 0, HEALTH_BAR_WIDTH));
+            _bossHealthBarWidth = (int)(MathHelper.Clamp(HEALTH_BAR_WIDTH * _bossHealth, 0, HEALTH_BAR_WIDTH));
         }
 
         public void Draw(GameTime gameTime)

@@ -152,7 +152,7 @@ namespace MetalRain.Waves
                 // endLevel is exclusive, so the highest possible ID is 17, the last case handled
                 // by GenerateEnemy.
                 int newRand = Globals.Rand.Next(startLevel, endLevel);
-                enemies.Add(GenerateEnemy(newRand, (Primitive) target));
+                enemies.Add(GenerateEnemy(newRand, target));
                 // enemies[i] is the enemy just added, because this constructor starts from an
                 // empty list.
                 enemies[i].LaunchDelay = i * enemies[i].LaunchDelay;
@@ -163,7 +163,7 @@ namespace MetalRain.Waves
         {
             // The height is 27% to 72% of the screen height. With a height of 720 this is 194.4 to
             // 518.4. An x of 1056 is 96 pixels past the 960-pixel width the HUD lays out for.
-            float newHeight = (float) (Globals.Rand.Next(27, 73) * 0.01f * Globals.SCREEN_HEIGHT);
+            float newHeight = Globals.Rand.Next(27, 73) * 0.01f * Globals.SCREEN_HEIGHT;
             float newWidth = 1056f;
 
             Vector2 pos = new Vector2(newWidth, newHeight);
@@ -239,7 +239,7 @@ namespace MetalRain.Waves
         /// </summary>
         private Enemy GenerateEnemy(int ID)
         {
-            float newHeight = (float)(Globals.Rand.Next(27, 73) * 0.01f * Globals.SCREEN_HEIGHT);
+            float newHeight = Globals.Rand.Next(27, 73) * 0.01f * Globals.SCREEN_HEIGHT;
             float newWidth = 1056f;
             Vector2 pos = new Vector2(newWidth, newHeight);
             Enemy enemy;

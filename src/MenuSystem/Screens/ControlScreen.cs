@@ -53,9 +53,6 @@ namespace MetalRain.MenuSystem.Screens
         * ************/
         public override void Draw(GameTime gameTime)
         {
-            var pixels = new Color[_controls.Width * _controls.Height];
-            _controls.GetData<Color>(pixels);
-
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             var fullscreen = new Rectangle(0, 0, viewport.Width, viewport.Height);
